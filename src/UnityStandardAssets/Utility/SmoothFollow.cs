@@ -1,0 +1,55 @@
+using UnityEngine;
+
+namespace UnityStandardAssets.Utility
+{
+    public class SmoothFollow : MonoBehaviour
+    {
+        public bool findTraget;
+        [SerializeField] private Transform target;
+        [SerializeField] private float distance = 10.0f;
+        [SerializeField] private float height = 5.0f;
+        [SerializeField] private float rotationDamping;
+        [SerializeField] private float heightDamping;
+
+        // Use this for initialization
+        void Start()
+        {
+            if (findTraget)
+            {
+                target = FindObjectOfType<LevelViewModel_Handler>()._player.transform;
+            }
+        }
+
+        // Update is called once per frame
+        void LateUpdate()
+        {
+            // Early out if we don't have a target
+            if (!target)
+                return;
+
+            // Calculate the current rotation angles
+            var wantedRotationAngle = target.eulerAngles.y;
+            var wantedHeight = target.position.y + height;
+
+            var currentRotationAngle = transform.eulerAngles.y;
+            var currentHeight = transform.position.y;
+
+
+            currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
+            currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
+
+
+            // Convert the angle into a rotation
+            var currentRotation = Quaternion.Euler(0, currentRotationAngle, 0);
+            // Set the position of the camera on the x-z plane to:
+            transform.position = target.position;
+            transform.position -= currentRotation * Vector3.forward * distance;
+
+            // Set the height of the camera
+            transform.position = new Vector3(transform.position.x,currentHeight, transform.position.z);
+
+            // Always look at the target
+            transform.transform.LookAt(target);
+        }
+    }
+}
