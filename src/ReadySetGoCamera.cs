@@ -22,6 +22,7 @@ public class ReadySetGoCamera : MonoBehaviour
         // Reads 0 when the key was never saved.
         selectedEpisode =  PlayerPrefs.GetInt(GameConstant.selectedEpisode);
         selectedEpisode =  PlayerPrefs.GetInt(GameConstant.selectedEpisode);
+        PupolateCameraPoints();
 
     }
 
