@@ -55,7 +55,7 @@ public static class Program
 
         var panel = new GameObject("Opponents");
         panel.SetActive(false);
-        for (int i = 0; i < 19; i++)
+        for (int i = 0; i < 5; i++)
         {
             var card = new GameObject("Card" + i);
             card.SetActive(false);

@@ -51,7 +51,7 @@ public class CardsAnimation : MonoBehaviour {
                 OpponentCards[i].SetActive(false);
             }
         }
-        int randomOpponent = Random.Range(0, 19);
+        int randomOpponent = Random.Range(0, OpponentCards.Length);
         OpponentCards[randomOpponent].SetActive(true);
 
         loadingImage.GetComponent<AutoMoveAndRotate>().enabled = false;
