@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class CameraMoveWithField : MonoBehaviour
 {
-    private int currentPoistionPoint;                               // Array staring always from 0
+    private int currentPositionPoint;                               // Array staring always from 0
     public Transform[] points;                                      // Points over the camera 
     public GameObject objectToMove;                                 // Camera
     public float speed;                                             // Speed of moveing camera between points
@@ -11,8 +11,8 @@ public class CameraMoveWithField : MonoBehaviour
     void Start()
     {
         // Starting values
-        currentPoistionPoint = 0;
-        target = points[currentPoistionPoint];
+        currentPositionPoint = 0;
+        target = points[currentPositionPoint];
     }
 
     // Update is called once per frame
@@ -31,18 +31,18 @@ public class CameraMoveWithField : MonoBehaviour
         if (Time.frameCount % 5 == 0)
         {
             // If arrived the point and still not end points collection
-            if (objectToMove.transform.position == target.position && currentPoistionPoint < points.Length)
+            if (objectToMove.transform.position == target.position && currentPositionPoint < points.Length)
             {
                 // If current point is not reached the last point beacuse last point will be reset to first point
-                currentPoistionPoint += 1;
-                if (currentPoistionPoint >= points.Length)
+                currentPositionPoint += 1;
+                if (currentPositionPoint >= points.Length)
                 {
                     // Reset the point to first point
-                    currentPoistionPoint = 0;
+                    currentPositionPoint = 0;
                 }
 
                 // Change the destination and continue to move
-                target = points[currentPoistionPoint];
+                target = points[currentPositionPoint];
             }
         }
     }

@@ -33,10 +33,10 @@ public class CardsAnimation : MonoBehaviour {
         StartCoroutine(startAnimation(2,repeat));
     }
 
-    IEnumerator startAnimation(float initailDelay , int repeation)
+    IEnumerator startAnimation(float initialDelay , int repetitions)
     {
-        yield return new WaitForSeconds(initailDelay);
-        for (int j = 0; j < repeation; j++)
+        yield return new WaitForSeconds(initialDelay);
+        for (int j = 0; j < repetitions; j++)
         {
             for (int i = 0; i < OpponentCards.Length; i++)
             {
