@@ -53,7 +53,7 @@ public class ReadySetGoCamera : MonoBehaviour
         cameraPostions[
             selectedEpisode].cameraPoints[
             cameraPostions[selectedEpisode].cameraPoints.Length-1
-            ].transform.position = 
+            ].position = 
                     new Vector3(
                         RGSK.RaceManager.instance.playerSapwnedAt.position.x,
                         RGSK.RaceManager.instance.playerSapwnedAt.position.y + 2f,

@@ -49,7 +49,7 @@ namespace UnityStandardAssets.Utility
             transform.position = new Vector3(transform.position.x,currentHeight, transform.position.z);
 
             // Always look at the target
-            transform.transform.LookAt(target);
+            transform.LookAt(target);
         }
     }
 }
